@@ -25,7 +25,7 @@ public class UIScript : MonoBehaviour {
 		Time.timeScale = 0; // rasing time scale to 0 , this will ensure .. open objective alert ..and player can read it before game starts
 		isGamePuased = false;
 		isGameOver = false;
-		isGameStart = true;
+		isGameStart = false;
 		loadingScreenBG.SetActive(false);
 		// Scenes 3 to 11 each get their own text, and any other index falls through to the final
 		// message. Every stage is worth 200.
@@ -117,6 +117,7 @@ public class UIScript : MonoBehaviour {
 		}
 	}
 	public void Btn_MainMenu(){
+		Time.timeScale = 1;
 		LoadTheLevel (2);
 	}
 	public void Btn_Paused(){
@@ -125,7 +126,7 @@ public class UIScript : MonoBehaviour {
 
 	public void Btn_Restart(){
 		Time.timeScale = 1;
-		LoadTheLevel (2);
+		LoadTheLevel (SceneManager.GetActiveScene().buildIndex);
 	}
 	public void Btn_Resume(){
 		isGamePuased = false;
@@ -150,6 +151,7 @@ public class UIScript : MonoBehaviour {
 	}
 
 	public void BtnLevels(){
+		Time.timeScale = 1;
 		LoadTheLevel (2);
 	}
 

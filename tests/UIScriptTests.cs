@@ -93,7 +93,7 @@ public class UIScriptTests {
 	}
 
 	[Fact]
-	public void NextLeavesThroughLoadingScreenToScene2 () {
+	public void NextLeavesToScene2AndRestartReplays () {
 		var ui = Play (8);
 		ui.Dia_Failed ();
 		ui.Btn_Next ();
@@ -102,5 +102,11 @@ public class UIScriptTests {
 		Assert.Equal (1f, ui.progresBar.value);
 		Assert.Equal (2, SceneManager.GetActiveScene ().buildIndex);
 		Assert.Equal (1, Time.timeScale);
+
+		// Restart replays the stage
+		var lost = Play (8);
+		lost.Dia_Failed ();
+		lost.Btn_Restart ();
+		Assert.Equal (8, SceneManager.GetActiveScene ().buildIndex);
 	}
 }

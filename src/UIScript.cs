@@ -157,7 +157,7 @@ public class UIScript : MonoBehaviour {
 
 	public void LoadTheLevel(int buildIndex){
 		//sort of a start up Loader
-		loadingScreenBG.gameObject.SetActive(true);
+		loadingScreenBG.SetActive(true);
 		progresBar.gameObject.SetActive (true);
 		StartCoroutine(LoadLevelWithRealProgressBar(buildIndex));
 	}

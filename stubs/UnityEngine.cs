@@ -15,7 +15,6 @@ namespace UnityEngine {
 	// Starts inactive, as the stage's dialogs are laid out in the editor
 	public class GameObject {
 		public bool activeSelf { get; private set; }
-		public GameObject gameObject { get { return this; } }
 		public void SetActive (bool value) { activeSelf = value; }
 	}
 
